@@ -1,0 +1,7 @@
+public enum BiomeStyle
+{
+    Grass,
+    Arctic,
+    Tundra,
+    SeaSide
+}

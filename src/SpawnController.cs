@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SpawnController : MonoBehaviour
+{
+    protected float roadBlockRight;
+    protected float roadBlockLeft;
+}
