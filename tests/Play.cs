@@ -26,7 +26,7 @@ static class Play
         string file = null;
         if (prefs != null)
         {
-            file = Path.GetTempFileName();
+            file = Path.Combine(Path.GetTempPath(), "play-prefs.txt");
             File.WriteAllText(file, prefs);
         }
         Output = new StringWriter();
