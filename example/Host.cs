@@ -38,7 +38,7 @@ public static partial class Host
     }
 
     /// <summary>
-    /// Game time, scene, country and biome, the player's distance, x, energy, health, score, held item,
+    /// Game time, scene, country and biome, the player's distance, x, road edge, energy, health, score, held item,
     /// helmet, god mode, time scale, then every active Text of the scene as Name=text.
     /// </summary>
     public static string Status()
@@ -51,9 +51,9 @@ public static partial class Host
         if (p != null)
         {
             Item item = p.inventory == null ? null : p.inventory.CurrentItem;
-            sb.AppendFormat(Inv, " distance={0:0.00} x={7:0.00} energy={1:0.00} health={2} score={3} item={4} helmet={5} god={6}",
+            sb.AppendFormat(Inv, " distance={0:0.00} x={7:0.00} edge={8:0.00} energy={1:0.00} health={2} score={3} item={4} helmet={5} god={6}",
                 p.distanceTravelled, p.energy, p.health, GameInfo.score, item == null ? "none" : item.GetType().Name,
-                p.hasHelmet ? "yes" : "no", p.bGodMode ? "yes" : "no", p.transform.position.x);
+                p.hasHelmet ? "yes" : "no", p.bGodMode ? "yes" : "no", p.transform.position.x, p.roadBlockRight);
         }
         else
         {
