@@ -20,7 +20,10 @@ public class Firetruck : MonoBehaviour
         mapIndex = GameInfo.mapIndex;
 
         audiosource = GetComponent<AudioSource>();
-        audiosource.PlayOneShot(siren);
+        if (PlayerPrefs.GetInt("sfx") == 1)
+        {
+            audiosource.PlayOneShot(siren);
+        }
     }
 
     private void Update()

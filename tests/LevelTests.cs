@@ -38,7 +38,7 @@ public class LevelTests
     [Fact]
     public void FiretruckComesFromBehindAfterWarning()
     {
-        Player p = Play.Boot();
+        Player p = Play.Boot("sfx=1");
         Image sign = Play.Find("Warning").GetComponent<Image>();
         Play.RunUntil(() => sign.color.a > 0f, 36f, Play.Safe);
         float warned = Time.time;
@@ -194,8 +194,10 @@ public class LevelTests
         {
             Player p = Play.Boot(prefs);
             PrefabManager.SpawnCoin(p.transform.position + new Vector3(0f, 0.3f, 0f));
+            Play.Ahead("Firetruck", -5f);
             Play.Run(0.3f);
             Assert.Equal(1, GameInfo.score);
+            Assert.Equal(prefs != null, Play.Output.ToString().Contains("sound: siren"));
             Assert.Equal(prefs != null, Play.Output.ToString().Contains("sound: music"));
             Assert.Equal(prefs != null, Play.Output.ToString().Contains("sound: coin"));
         }
