@@ -1,6 +1,5 @@
 // The host that plays the Unity player's part: the project's prefabs (its Resources folder) and the
-// one scene, built as DESIGN.md section 4 lists them. Sizes are in units; art and sounds are blank
-// assets named after what they are.
+// one scene. Sizes are in units; art and sounds are blank assets named after what they are.
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;

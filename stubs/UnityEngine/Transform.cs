@@ -19,19 +19,11 @@ namespace UnityEngine
             set { localPosition = parentT == null ? value : value - parentT.position; }
         }
 
-        public Transform parent
-        {
-            get { return parentT; }
-            set { SetParent(value); }
-        }
+        public Transform parent => parentT;
 
         public Vector3 up => new Vector3(0f, 1f, 0f);
 
         public Vector3 right => new Vector3(1f, 0f, 0f);
-
-        public int childCount => children.Count;
-
-        public Transform GetChild(int index) => children[index];
 
         // As in Unity, the world position stays unless asked otherwise.
         public void SetParent(Transform parent, bool worldPositionStays = true)
