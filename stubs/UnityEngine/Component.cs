@@ -95,19 +95,12 @@ namespace UnityEngine
     [System.AttributeUsage(System.AttributeTargets.Field)]
     public sealed class RangeAttribute : System.Attribute
     {
-        public readonly float min;
-        public readonly float max;
-
         public RangeAttribute(int min, int max)
         {
-            this.min = min;
-            this.max = max;
         }
 
         public RangeAttribute(float min, float max)
         {
-            this.min = min;
-            this.max = max;
         }
     }
 }

@@ -149,9 +149,9 @@ namespace UnityEngine
                     return Rebind(d, map);
                 case UnityEvent e:
                     var ev = (UnityEvent)System.Activator.CreateInstance(e.GetType(), true);
-                    foreach (System.Delegate l in e.listeners)
+                    foreach (UnityAction l in e.listeners)
                     {
-                        ev.listeners.Add(Rebind(l, map));
+                        ev.listeners.Add((UnityAction)Rebind(l, map));
                     }
                     return ev;
                 case IList list when IsObjectList(value.GetType()):

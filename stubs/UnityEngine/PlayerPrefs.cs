@@ -30,19 +30,19 @@ namespace UnityEngine
             }
         }
 
-        public static int GetInt(string key, int defaultValue = 0)
+        public static int GetInt(string key)
         {
-            return values.TryGetValue(key, out string s) && int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out int v) ? v : defaultValue;
+            return values.TryGetValue(key, out string s) && int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out int v) ? v : 0;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
+        public static float GetFloat(string key)
         {
-            return values.TryGetValue(key, out string s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : defaultValue;
+            return values.TryGetValue(key, out string s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : 0f;
         }
 
-        public static string GetString(string key, string defaultValue = "")
+        public static string GetString(string key)
         {
-            return values.TryGetValue(key, out string s) ? s : defaultValue;
+            return values.TryGetValue(key, out string s) ? s : "";
         }
 
         public static void SetInt(string key, int value) => values[key] = value.ToString(CultureInfo.InvariantCulture);

@@ -7,33 +7,18 @@ namespace UnityEngine
 
     public class UnityEvent
     {
-        internal readonly List<System.Delegate> listeners = new List<System.Delegate>();
+        internal readonly List<UnityAction> listeners = new List<UnityAction>();
 
-        // Any parameterless delegate: a method group, a lambda, a UnityAction or a System.Action.
-        public void AddListener(System.Delegate call)
+        public void AddListener(UnityAction call)
         {
-            if (call != null)
-            {
-                listeners.Add(call);
-            }
+            listeners.Add(call);
         }
 
         public void Invoke()
         {
-            foreach (System.Delegate call in listeners.ToArray())
+            foreach (UnityAction call in listeners.ToArray())
             {
-                if (call is System.Action action)
-                {
-                    action();
-                }
-                else if (call is UnityAction unityAction)
-                {
-                    unityAction();
-                }
-                else
-                {
-                    call.DynamicInvoke();
-                }
+                call();
             }
         }
     }
