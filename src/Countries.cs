@@ -198,7 +198,7 @@ public class Lithuania : Country
 public class Luxembourg : Country
 {
 	public Luxembourg(int index)
-        : base("Luxembourg ", (Resources.Load("CountryFlags/European") as GameObject), BiomeStyle.Grass, Resources.Load<Sprite>("Monuments/Fort Thüngen"), index)
+        : base("Luxembourg", (Resources.Load("CountryFlags/European") as GameObject), BiomeStyle.Grass, Resources.Load<Sprite>("Monuments/Fort Thüngen"), index)
     {
         
     }
@@ -254,7 +254,7 @@ public class Poland : Country
 public class Portugal : Country
 {
 	public Portugal(int index)
-		: base("Portugal", (Resources.Load("CountryFlags/Netherlands") as GameObject), BiomeStyle.SeaSide, Resources.Load<Sprite>("Monuments/Rua Augusta"), index)
+		: base("Portugal", (Resources.Load("CountryFlags/European") as GameObject), BiomeStyle.SeaSide, Resources.Load<Sprite>("Monuments/Rua Augusta"), index)
     {
         
     }
@@ -281,7 +281,7 @@ public class Slovakia : Country
 public class Spain : Country
 {
 	public Spain(int index)
-		: base("Spain", (Resources.Load("CountryFlags/Netherlands") as GameObject), BiomeStyle.SeaSide, Resources.Load<Sprite>("Monuments/Aqueduct of Segovia"), index)
+		: base("Spain", (Resources.Load("CountryFlags/European") as GameObject), BiomeStyle.SeaSide, Resources.Load<Sprite>("Monuments/Aqueduct of Segovia"), index)
     {
         
     }

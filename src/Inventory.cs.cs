@@ -63,6 +63,6 @@ public class Inventory
 	// Dynamic type check of a passed item to \see currentItem
 	public bool HasItem(Item item)
 	{
-		return currentItem.GetType() == item.GetType();
+		return currentItem != null && currentItem.GetType() == item.GetType();
 	}
 }

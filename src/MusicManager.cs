@@ -56,8 +56,9 @@ public class MusicManager : MonoBehaviour
     {
         if (bgm == 1)
         {
-            // PlayOneShot ignores loop, so the clip plays once despite loop being set.
-            instance.audioSource.PlayOneShot(instance.music);
+            // Played as the source's clip, so the loop set in Awake repeats it.
+            instance.audioSource.clip = instance.music;
+            instance.audioSource.Play();
         }
     }
 

@@ -335,6 +335,7 @@ public class Player : Pawn
         gameObject.layer = LayerMask.NameToLayer("Ignore cars");
         godTimeRemaining = duration;
         bGodMode = true;
+        bGodCoroutine = false;
         godParticles.SetActive(true);
         gameObject.GetRenderer().SetAlpha(0.6f);
     }
@@ -408,7 +409,7 @@ public class Player : Pawn
         else
         {
             // In the last 2 s of god mode, start the flicker once; it stops itself when bGodMode
-            // clears.
+            // or bGodCoroutine clears.
             if (!bGodCoroutine && godTimeRemaining <= 2f)
             {
                 bGodCoroutine = true;
@@ -421,7 +422,7 @@ public class Player : Pawn
     {
         SpriteRenderer renderer = gameObject.GetRenderer();
 
-        while (bGodMode)
+        while (bGodMode && bGodCoroutine)
         {
             if (renderer.color.a == 0.6f)
             {

@@ -38,10 +38,12 @@ public class WarningSign : MonoBehaviour {
 
         img = GetComponent<Image>();
 
-        // Without an Image component this component removes itself; the lines after it still run
-        // in this call.
+        // Without an Image component this component removes itself.
         if (img == null)
+        {
             DestroyImmediate(this);
+            return;
+        }
 
         startSprite = img.sprite;
 
@@ -55,6 +57,7 @@ public class WarningSign : MonoBehaviour {
     void OnEnableWarning()
     {
         fadeIn = true;
+        fadeOut = false;
     }
 
 

@@ -199,6 +199,8 @@ public class LevelTests
             Assert.Equal(1, GameInfo.score);
             Assert.Equal(prefs != null, Play.Output.ToString().Contains("sound: siren"));
             Assert.Equal(prefs != null, Play.Output.ToString().Contains("sound: music"));
+            AudioSource music = Play.Find("Music").GetComponent<AudioSource>();
+            Assert.Equal(prefs != null, music.loop && music.clip == Play.Find("Music").GetComponent<MusicManager>().music);
             Assert.Equal(prefs != null, Play.Output.ToString().Contains("sound: coin"));
         }
     }

@@ -85,6 +85,7 @@ public class PlayerRuleTests
         Player p = Play.Boot();
         Play.Safe();
         Play.Click("UseItem");
+        Assert.False(p.inventory.HasItem(new LightningBolt()));
         Play.Ahead("LightningBoltPickup");
         Assert.True(Play.RunUntil(() => p.inventory.HasItem(), 1f));
         p.energy = 10f;

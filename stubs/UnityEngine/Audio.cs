@@ -9,8 +9,14 @@ namespace UnityEngine
     // No real sound: a clip played is written to the console.
     public class AudioSource : Behaviour
     {
+        public AudioClip clip;
         public bool loop;
         public float volume = 1f;
+
+        public void Play()
+        {
+            PlayOneShot(clip);
+        }
 
         public void PlayOneShot(AudioClip clip)
         {
@@ -20,7 +26,7 @@ namespace UnityEngine
             }
         }
 
-        // Nothing keeps sounding, so there is nothing to stop.
+        // Nothing really sounds, so there is nothing to stop.
         public void Stop()
         {
         }
