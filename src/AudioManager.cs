@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class AudioManager : MonoBehaviour {
-    private static int bgm = 1;
+    private static int sfx = 1;
     AudioSource audioSource;
     public static AudioManager instance;
 
@@ -16,7 +16,7 @@ public class AudioManager : MonoBehaviour {
     public void Awake(){
         // Sound effects play only when the stored "sfx" setting is 1; a missing key reads as 0 and
         // mutes them.
-        bgm = PlayerPrefs.GetInt("sfx");
+        sfx = PlayerPrefs.GetInt("sfx");
         instance = this;
 		audioSource = GetComponent<AudioSource>();
 	}
@@ -25,13 +25,13 @@ public class AudioManager : MonoBehaviour {
     /// Needs an AudioManager in the scene; instance is set in Awake.
     /// </summary>
     public static void PlaySound(AudioClip audioClip){
-       if (bgm == 1){
+       if (sfx == 1){
 			instance.audioSource.PlayOneShot(audioClip);
 		}      
     }
 	
 	public static void PlayMenuButtonSound(){
-        if (bgm == 1){
+        if (sfx == 1){
 			instance.audioSource.PlayOneShot(instance.buttonClick);
 		}      
     }

@@ -37,11 +37,11 @@ public class CarSpawner : Spawner
         const float MIN = 0.1f;
         const float MAX = 1f;
 
-        float random = Random.Range(MIN, MAX);
+        float xoffset = Random.Range(MIN, MAX);
 
         roadBlockRight = GameInfo.player.roadBlockRight;
 
         // Cars appear 0.1 to 1 unit left of the road's right edge, checkLine ahead of the rider.
-        PrefabManager.SpawnCar(new Vector2(roadBlockRight - random, GameInfo.player.transform.position.y + y));
+        PrefabManager.SpawnCar(new Vector2(roadBlockRight - xoffset, GameInfo.player.transform.position.y + y));
     }
 }

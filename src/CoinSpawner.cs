@@ -21,10 +21,10 @@ public class CoinSpawner : Spawner
         const float MIN = 0.1f;
         const float MAX = 1f;
 
-        float random1 = Random.Range(MIN, MAX);
+        float xoffset = Random.Range(MIN, MAX);
 
         roadBlockRight = GameInfo.player.roadBlockRight;
 
-        PrefabManager.SpawnCoin(new Vector2(roadBlockRight - random1, GameInfo.player.transform.position.y + y));
+        PrefabManager.SpawnCoin(new Vector2(roadBlockRight - xoffset, GameInfo.player.transform.position.y + y));
     }
 }

@@ -11,7 +11,7 @@ public class DeathOverlay : MonoBehaviour
     private static Image overlay;
     private static Color startColor;
     private static Color targetColor;
-    private static bool enabled;
+    private static bool isEnabled;
 
     public DeathOverlay() { }
 
@@ -29,13 +29,13 @@ public class DeathOverlay : MonoBehaviour
         }
 
         startColor = overlay.color;
-        enabled = false;
+        isEnabled = false;
 	    targetColor = new Color(overlay.color.r, overlay.color.g, overlay.color.b, 0.611f);
 	}
 
 	private void Update()
 	{
-	    if (!enabled)
+	    if (!isEnabled)
 	    {
 	        return;
 	    }
@@ -46,12 +46,12 @@ public class DeathOverlay : MonoBehaviour
 
     public static void EnableOverlay()
     {
-        enabled = true;
+        isEnabled = true;
     }
 
     public static void DisableOverlay()
     {
-        enabled = false;
+        isEnabled = false;
         overlay.color = startColor;
     }
 }

@@ -47,7 +47,7 @@ public class Player : Pawn
 
     public bool hasHelmet = false;
 
-    private int bgm = 1;
+    private int sfx = 1;
 
     private bool awaitingDeath = false;
     private const float deathWait = 2f;
@@ -73,8 +73,8 @@ public class Player : Pawn
         inventory = new Inventory(this);
         godParticles = gameObject.transform.FindChild("Particle System").gameObject;
         // A stored "sfx" value of 0 silences the skate loop from the start.
-        bgm = PlayerPrefs.GetInt("sfx");
-        if (bgm == 0)
+        sfx = PlayerPrefs.GetInt("sfx");
+        if (sfx == 0)
         {
             StopSkateSound();
         }

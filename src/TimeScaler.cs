@@ -11,7 +11,7 @@ public class TimeScaler : MonoBehaviour {
     const float step = 0.1f;
     const float speedCap = 2f;
 
-    float percent;
+    float speed;
 
     public float slowmotionRemaining;
 
@@ -63,15 +63,15 @@ public class TimeScaler : MonoBehaviour {
             return;
         }
         // Progress 50 with speeds 1.0 and 1.1 gives a time scale of 1.05.
-        percent = Mathf.Lerp(startSpeed, maxSpeed, (GameInfo.LevelProgress * 0.01f));
+        speed = Mathf.Lerp(startSpeed, maxSpeed, (GameInfo.LevelProgress * 0.01f));
         if (slowmotionRemaining > 0)
         {
             slowmotionRemaining -= Time.deltaTime;
             // Slow motion runs at half the current speed.
-            Time.timeScale = percent*0.5f;
+            Time.timeScale = speed*0.5f;
             return;
         }
-        Time.timeScale = percent;
+        Time.timeScale = speed;
     }
 
     public static void ActivateSlowmotion(float duration)
@@ -79,7 +79,7 @@ public class TimeScaler : MonoBehaviour {
         
         // Duration is multiplied by the speed factor because it is counted down in scaled
         // deltaTime.
-        instance.slowmotionRemaining = duration * instance.percent;
+        instance.slowmotionRemaining = duration * instance.speed;
         Time.timeScale = Time.timeScale * 0.5f;
     }
 
