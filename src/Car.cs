@@ -27,7 +27,7 @@ public class Car : MonoBehaviour
         // Cars move down-screen with effective speed extraSpeed / |speed|, e.g. 5 / 10 = 0.5 units
         // per second.
         transform.position += (-transform.up / speed) * Time.deltaTime * extraSpeed;
-        timer = timer -= Time.deltaTime;
+        timer -= Time.deltaTime;
         DodgeTruck();
     }
 

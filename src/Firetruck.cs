@@ -73,8 +73,7 @@ public class Firetruck : MonoBehaviour
         }
 
         // Cars at or left of the truck's x dodge left, others right, clearing its path.
-        bool goLeft = car.transform.position.x <= transform.position.x ? true : false;
-        car.dodgeLeft = goLeft;
+        car.dodgeLeft = car.transform.position.x <= transform.position.x;
         car.shouldDodge = true;
     }
 

@@ -37,7 +37,7 @@ public class MonumentManager {
 
     public static bool HasCollectedMonument(int index)
     {
-        string countries = PlayerPrefs.GetString("Country").ToString();
+        string countries = PlayerPrefs.GetString("Country");
 
         string[] unlocked = countries.Split(',');
 

@@ -28,7 +28,7 @@ public class MonumentManagerOld{
 	}
 	
 	public static bool HasCollectedMonument(int index){
-		string countries = PlayerPrefs.GetString("Country").ToString();
+		string countries = PlayerPrefs.GetString("Country");
 		
 		string[] unlocked = countries.Split(',');
 		foreach (string i in unlocked){

@@ -23,7 +23,7 @@ public class MusicManager : MonoBehaviour
         instance = this;
         audioSource = GetComponent<AudioSource>();
         audioSource.loop = true;
-        audioSource.volume = 0.15f;
+        audioSource.volume = fullVolume;
     }
 
 

@@ -125,9 +125,7 @@ public class Player : Pawn
     {
         helmet.SetActive(false);
 
-        Vector3 target = transform.position;
-
-        Instantiate(helmetPrefab, target, Quaternion.identity);
+        Instantiate(helmetPrefab, transform.position, Quaternion.identity);
 
         hasHelmet = false;
     }
@@ -281,7 +279,7 @@ public class Player : Pawn
             if (Physics2D.Raycast(transform.position, Vector2.right, flyByRadius).collider.tag == "Car")
             {
                 return true;
-            };
+            }
         }
 
         catch (Exception) { }
@@ -292,7 +290,7 @@ public class Player : Pawn
             if (leftHit.collider.tag == "Car")
             {
                 return true;
-            };
+            }
         }
 
         catch (Exception) { }

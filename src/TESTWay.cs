@@ -30,7 +30,7 @@ public class TESTWay : MonoBehaviour
 
     private void Update()
     {
-        timer = timer -= Time.deltaTime;
+        timer -= Time.deltaTime;
         if (timer <= 0)
         {
             Destroy(gameObject);
@@ -50,9 +50,7 @@ public class TESTWay : MonoBehaviour
             {
                 // Range(0,4) gives 0-3: 1 turns left, 2 turns right, 0 and 3 go straight, a 50%
                 // chance of straight road.
-                int newRand = Random.Range(0, 4);
-
-                switch (newRand)
+                switch (Random.Range(0, 4))
                 {
                     case 1:
                         PrefabManager.SpawnRoadLeft(new Vector2(transform.position.x + offset, transform.position.y + 3f));

@@ -15,8 +15,7 @@ public class TreeSpawner : SpawnController {
 
     void Update()
     {
-        // The double assignment just subtracts deltaTime once.
-        timer = timer -= Time.deltaTime;
+        timer -= Time.deltaTime;
         CheckSpawnTree();
     }
 
@@ -26,14 +25,12 @@ public class TreeSpawner : SpawnController {
         timer = 2;
 
         bLeftSide = RandomizeBool();
-        Vector3 v = CreateSpawnLocation();
-        PrefabManager.SpawnTree(v);
+        PrefabManager.SpawnTree(CreateSpawnLocation());
     }
 
     bool RandomizeBool()
     {
-        int rand = Random.Range(0, 100);
-        return rand < 50 ? false : true;
+        return Random.Range(0, 100) >= 50;
     }
 
     Vector3 CreateSpawnLocation()
